@@ -195,11 +195,7 @@ public partial class ValueWrappers {
                 float left, right;
                 left = (isUnsigned ? value.ReinterpretValue() : value).ToSingle();
                 right = (isUnsigned ? other.ReinterpretValue() : other).ToSingle();
-                // Both factors are float, so the product is computed in float and only then
-                // widened; the result is returned as DoubleValue, not SingleValue, unlike the
-                // other float operations.
-                double product = left * right;
-                return new DoubleValue(product);
+                return new SingleValue(left * right);
             }
             case System.TypeCode.Double: {
                 double left, right;
@@ -267,10 +263,9 @@ public partial class ValueWrappers {
     }
 
     private Operand Modulo(Operand value, Operand other, bool isUnsigned) {
-        // Unlike the other operations, the type comes from the left operand alone, and only
-        // integer types are accepted; floating or pointer operands throw
+        // Only integer types are accepted; floating or pointer operands throw
         // InvalidOperationException.
-        switch (value.__n3edbcaf9d616aa1c360cf8b0()) {
+        switch (GetBinaryNumericType(value, other)) {
             case System.TypeCode.Int32: {
                 if (isUnsigned) {
                     uint left, right;

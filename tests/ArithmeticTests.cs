@@ -27,6 +27,13 @@ public unsafe class ArithmeticTests {
     }
 
     [Xunit.Fact]
+    public void MultipliesSinglesAsSingle() {
+        Operand result = Run(System.Reflection.Emit.OpCodes.Mul, new SingleValue(2.5f), new SingleValue(4));
+        Xunit.Assert.IsType<SingleValue>(result);
+        Xunit.Assert.Equal(10f, result.ToSingle());
+    }
+
+    [Xunit.Fact]
     public void DividesDoubles() {
         Operand result = Run(System.Reflection.Emit.OpCodes.Div, new DoubleValue(7), new SingleValue(2));
         Xunit.Assert.IsType<DoubleValue>(result);
@@ -38,6 +45,13 @@ public unsafe class ArithmeticTests {
         Operand result = Run(System.Reflection.Emit.OpCodes.Rem, new Int32Value(-7), new Int32Value(3));
         Xunit.Assert.IsType<Int32Value>(result);
         Xunit.Assert.Equal(-1, result.__ne8f1c7bc247feea7436d4071());
+    }
+
+    [Xunit.Fact]
+    public void RemainderRunsInTheWiderOperandsType() {
+        Operand result = Run(System.Reflection.Emit.OpCodes.Rem, new Int32Value(5), new Int64Value(0x100000003));
+        Xunit.Assert.IsType<Int64Value>(result);
+        Xunit.Assert.Equal(5, result.ToInt642());
     }
 
     [Xunit.Fact]
@@ -78,7 +92,7 @@ public unsafe class ArithmeticTests {
     public void UnsupportedOperandsAndInstructionsThrow() {
         Xunit.Assert.Throws<System.InvalidOperationException>(() => Run(System.Reflection.Emit.OpCodes.Mul, Pointer(0x1000), new Int32Value(2)));
         Xunit.Assert.Throws<System.InvalidOperationException>(() => Run(System.Reflection.Emit.OpCodes.Sub, Pointer(0x1000), new SingleValue(2)));
-        Xunit.Assert.Throws<System.InvalidOperationException>(() => Run(System.Reflection.Emit.OpCodes.Rem, new DoubleValue(5), new DoubleValue(2)));
+        Xunit.Assert.Throws<System.InvalidOperationException>(() => Run(System.Reflection.Emit.OpCodes.Rem, new Int32Value(5), Pointer(0x1000)));
         Xunit.Assert.Throws<System.InvalidOperationException>(() => Run(System.Reflection.Emit.OpCodes.Add, new Int32Value(1), new Int32Value(2)));
     }
 }
