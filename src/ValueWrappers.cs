@@ -62,8 +62,7 @@ public partial class ValueWrappers {
                 PointerValue pointer = value.__n3edbcaf9d616aa1c360cf8b0() != typeCode ? (PointerValue)other : (PointerValue)value;
                 // The integer difference becomes the raw address, so the result is a byte distance
                 // and not scaled by element size; 0x1008 minus 0x1000 gives address 8.
-                System.IntPtr ptr = new System.IntPtr(offset);
-                void* voidPtr = ptr.ToPointer();
+                void* voidPtr = new System.IntPtr(offset).ToPointer();
                 return new PointerValue(System.Reflection.Pointer.Box(voidPtr, pointer.GetValueType()), pointer.GetValueType());
             }
             case System.TypeCode.Int64: {
@@ -115,8 +114,7 @@ public partial class ValueWrappers {
                 // The pointer operand is chosen the same way as the 32-bit pointer case; a 64-bit
                 // offset on a 32-bit process can throw when the IntPtr is built.
                 PointerValue pointer = value.__n3edbcaf9d616aa1c360cf8b0() != typeCode ? (PointerValue)other : (PointerValue)value;
-                System.IntPtr ptr = new System.IntPtr(offset);
-                void* voidPtr = ptr.ToPointer();
+                void* voidPtr = new System.IntPtr(offset).ToPointer();
                 return new PointerValue(System.Reflection.Pointer.Box(voidPtr, pointer.GetValueType()), pointer.GetValueType());
             }
             case System.TypeCode.Single: {
